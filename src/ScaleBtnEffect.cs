@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ScaleBtnEffect : MonoBehaviour 
+{
+	// Use this for initialization
+	void Start () 
+	{
+		// Pulses the button to 1.1 scale and back, half a second each way, forever.
+		iTween.ScaleTo(gameObject, iTween.Hash("x", (float)1.1, "y",(float) 1.1,
+                                                    "time", 0.5f,"easetype", iTween.EaseType.easeOutElastic, "loopType", iTween.LoopType.pingPong));
+	}
+}
