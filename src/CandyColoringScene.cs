@@ -76,7 +76,7 @@ public class CandyColoringScene : MonoBehaviour
 		{
 			foreach(string value in arryList1)
 			{
-				GameObject.Find (value).AddComponent<ButtonEffect>();
+				GameObject.Find (value).AddComponent<ScaleBtnEffect>();
 				GameObject.Find (value).GetComponent<tk2dButton>().enabled = true;
 			}
 		}
@@ -93,7 +93,7 @@ public class CandyColoringScene : MonoBehaviour
 		// one press is handled until removeBtn and selColor re-enable the rest.
 		for(int i = 1; i <= 8; i++)
 		{
-			Destroy (GameObject.Find ("candybtn"+i).GetComponent <ButtonEffect>());
+			Destroy (GameObject.Find ("candybtn"+i).GetComponent <ScaleBtnEffect>());
 			GameObject.Find ("candybtn"+i).GetComponent<tk2dButton>().enabled = false;
 			GameObject.Find ("candybtn"+i).transform.localScale = new Vector3(1,1,1);
 			GameObject.Find ("candybtn"+i).transform.localRotation = Quaternion.Euler(0,0,0);

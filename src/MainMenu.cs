@@ -47,7 +47,7 @@ public class MainMenu : MonoBehaviour {
 	
 	void others(){
 		iTween.MoveTo(GameObject.Find("rate"),iTween.Hash("y",-2.25,"delay",0.5,"time",0.5,"easetype",iTween.EaseType.easeOutBounce,"looptype",iTween.LoopType.pingPong));
-		GameObject.Find("play").AddComponent<ButtonEffect>();
+		GameObject.Find("play").AddComponent<ScaleBtnEffect>();
 		iTween.ScaleTo(GameObject.Find("candy1"),iTween.Hash("x",1,"y",1,"delay",0.1,"time",1,"easetype",iTween.EaseType.easeOutElastic));
 		iTween.ScaleTo(GameObject.Find("candy2"),iTween.Hash("x",1,"y",1,"delay",0.4,"time",1,"easetype",iTween.EaseType.easeOutElastic,"oncomplete","Candies","oncompletetarget",gameObject));
 	}
