@@ -15,6 +15,10 @@ public class CandyBoxScene : MonoBehaviour
 	/// Names of candies not yet boxed; showBox offers a drag only on candies still in this list.
 	/// </summary>
 	private ArrayList arryList1 = new ArrayList();
+	/// <summary>
+	/// The candy last given to inside, which removeCandies takes off the list.
+	/// </summary>
+	private GameObject candyName;
 	void Start()
     {
 		
@@ -66,7 +70,7 @@ public class CandyBoxScene : MonoBehaviour
 	/// </summary>
 	public void inside(GameObject candy)
 	{
-		GameObject candyName = candy;
+		candyName = candy;
 		
 		iTween.RotateTo(candyName,iTween.Hash("z",1080, "islocal",true, "time",0.8f,"easetype", iTween.EaseType.easeOutBack));
 		
@@ -121,9 +125,8 @@ public class CandyBoxScene : MonoBehaviour
 	}
 	void removeCandies()
 	{
-		// The boxed candy is taken as "candy" plus the count, so candies are expected to go in
-		// numbered order.
-		string name1 = "candy"+candies;
+		// The boxed candy is the one inside() was given, whatever order the candies go in.
+		string name1 = candyName.name;
 		arryList1.Remove (name1);
 		showBox();
 	}

@@ -217,8 +217,9 @@ public class CandyColoringScene : MonoBehaviour
 	void next()
 	{
 
-		// The candy row is kept across the load so the stand scene can reuse it; that scene
-		// destroys it when leaving.
+		// The candy row is detached and kept across the load so the stand scene can reuse it; that
+		// scene destroys it when leaving.
+		nextUp();
 		DontDestroyOnLoad(GameObject.Find("candies").transform);
 		Application.LoadLevel(6);
 	}

@@ -27,10 +27,10 @@ public class ImageFadeInOut : MonoBehaviour
                 // set color with i as alpha
                 img.color = new Color(1, 1, 1, i);
                 yield return null;
-                // The last alpha set is the final value above or below the bound, not exactly 0 or
-                // 1, so the fade can end slightly short.
                 i -= Time.deltaTime;
             }
+            // The loop stops past the bound, so the fade ends at it.
+            img.color = new Color(1, 1, 1, 0);
         }
             // fade from transparent to opaque
         else
@@ -44,6 +44,7 @@ public class ImageFadeInOut : MonoBehaviour
                 yield return null;
                 i += Time.deltaTime;
             }
+            img.color = new Color(1, 1, 1, 1);
         }
     }
 	 

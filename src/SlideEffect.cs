@@ -3,10 +3,10 @@ using System.Collections;
 
 public class SlideEffect : MonoBehaviour {
 
-    private float angle = 0;
-    private float time = 0;
-    private float speed = 0;
-    private string axis = null;
+    public float angle = 0;
+    public float time = 0;
+    public float speed = 0;
+    public string axis = null;
     /// <summary>
     /// Static, so it is shared by every SlideEffect, and any running slide clears it for all of
     /// them.
@@ -14,8 +14,8 @@ public class SlideEffect : MonoBehaviour {
     static public bool isSlideEffectDone = true;
 
     /// <summary>
-    /// Unity does not construct MonoBehaviours through this constructor; components added with
-    /// AddComponent keep the default zero values.
+    /// Unity does not construct MonoBehaviours through this constructor; a component added with
+    /// AddComponent takes its values through the public fields, as Unity sets them.
     /// </summary>
     public SlideEffect(float angle, float time, float speed, string axis)
     {  
@@ -28,7 +28,7 @@ public class SlideEffect : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-        
+        StartCoroutine(slideEffect(angle, time, speed, axis));
 	}
 
     /// <summary>
