@@ -81,7 +81,8 @@ public static class Commands
 		string text = string.Format(CultureInfo.InvariantCulture, "{0}: at ({1:0.##}, {2:0.##}) scale ({3:0.##}, {4:0.##}) rotation {5:0.##}",
 			obj.name, t.position.x, t.position.y, t.localScale.x, t.localScale.y, t.eulerAngles.z);
 		if (obj.GetComponent<tk2dSprite>() is tk2dSprite sprite)
-			text += string.Format(CultureInfo.InvariantCulture, " sprite {0}alpha {1:0.##} order {2}", sprite.CurrentSpriteName == null ? "" : sprite.CurrentSpriteName + " ", sprite.color.a, sprite.SortingOrder);
+			text += (sprite.CurrentSpriteName == null ? "" : " sprite " + sprite.CurrentSpriteName)
+				+ string.Format(CultureInfo.InvariantCulture, " alpha {0:0.##} order {1}", sprite.color.a, sprite.SortingOrder);
 		if (obj.GetComponent<tk2dButton>() is tk2dButton button) text += button.enabled ? " button enabled" : " button disabled";
 		if (obj.GetComponent<ParticleSystem>() is ParticleSystem particles) text += particles.isPlaying ? " particles playing" : " particles stopped";
 		if (obj.GetComponent<AudioSource>() is AudioSource sound) text += sound.isPlaying ? " sound playing" : " sound stopped";
