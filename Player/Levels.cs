@@ -35,9 +35,7 @@ public static class Levels
 
 	static void Mixing()
 	{
-		GameObject stage = Stage<MixingStage>("s1");
-		Tasks();
-		Next(stage);
+		GameObject stage = Level<MixingStage>("s1");
 		DragSounds();
 		Button("valve1", -5.5f, 2.8f, stage, "valveBtn", 1);
 		Button("valve2", -4.5f, 2.8f, stage, "valveBtn", 2);
@@ -62,9 +60,7 @@ public static class Levels
 
 	static void DoughPress()
 	{
-		GameObject stage = Stage<DoughPressStage>("s2");
-		Tasks();
-		Next(stage);
+		GameObject stage = Level<DoughPressStage>("s2");
 		DragSounds();
 		Button("door", 0, 0.33f, stage, "tapDoor");
 		Button("valve", -3.21f, 1.5f, stage, "tapValve");
@@ -82,9 +78,7 @@ public static class Levels
 
 	static void DoughRoll()
 	{
-		GameObject stage = Stage<DoughRollStage>("s3");
-		Tasks();
-		Next(stage);
+		GameObject stage = Level<DoughRollStage>("s3");
 		DragSounds();
 		Button("switch", 4, -2, stage, "switchOn", null, "off", "on");
 		Hidden("arrw1");
@@ -97,9 +91,7 @@ public static class Levels
 
 	static void CandyMachine()
 	{
-		GameObject stage = Stage<CandyMachineStage>("s4");
-		Tasks();
-		Next(stage);
+		GameObject stage = Level<CandyMachineStage>("s4");
 		Button("switch", 4, -2, stage, "switchOn", null, "off", "on");
 		Hidden("arrw");
 		Sprite("machine", 0.24f, 1.69f);
@@ -109,9 +101,7 @@ public static class Levels
 
 	static void Colouring()
 	{
-		GameObject stage = Stage<CandyColoringScene>("s5");
-		Tasks();
-		Next(stage);
+		GameObject stage = Level<CandyColoringScene>("s5");
 		for (int i = 1; i <= 8; i++) Small(Button("candybtn" + i, 1.5f * i - 6.75f, -2.8f, stage, "candyBtn", i));
 		string[] colours = Enumerable.Range(1, 8).Select(i => "candy" + i).ToArray();
 		GameObject candies = Obj("candies", -10, 0.58f, Obj("belt"));
@@ -127,9 +117,7 @@ public static class Levels
 	/// <summary>The row "candies" comes kept from level 5.</summary>
 	static void CandyStand()
 	{
-		GameObject stage = Stage<CandyStandScene>("s6");
-		Tasks();
-		Next(stage);
+		GameObject stage = Level<CandyStandScene>("s6");
 		Button("btn", 0.16f, -2.5f, stage, "Btn", null, "off", "on");
 		Sprite("stand");
 		Sprite("machine", 0.16f, 5);
@@ -138,9 +126,7 @@ public static class Levels
 
 	static void CandyBox()
 	{
-		GameObject stage = Stage<CandyBoxScene>("s7");
-		Tasks();
-		Next(stage);
+		GameObject stage = Level<CandyBoxScene>("s7");
 		DragSounds();
 		Small(Sprite("box", 1.3f, -1.4f));
 		Sprite("cover", 1.38f, 5);
@@ -155,9 +141,7 @@ public static class Levels
 
 	static void Truck()
 	{
-		GameObject stage = Stage<TruckBoxScene>("s8");
-		Tasks();
-		Next(stage);
+		GameObject stage = Level<TruckBoxScene>("s8");
 		DragSounds();
 		Sprite("tire", 0.5f, -0.6f, Sprite("truck", -12, -0.85f));
 		for (int i = 1; i <= 3; i++) Sprite("box" + i, -3.5f, 6);
@@ -180,6 +164,15 @@ public static class Levels
 		Obj("tk2dCamera").AddComponent<Camera>().transform.localPosition = new Vector3(cameraX, 0, -10);
 		GameObject stage = Obj(name);
 		stage.AddComponent<T>();
+		return stage;
+	}
+
+	/// <summary>A level that ends with next: its stage, task, finaltask and next.</summary>
+	static GameObject Level<T>(string name) where T : MonoBehaviour
+	{
+		GameObject stage = Stage<T>(name);
+		Tasks();
+		Next(stage);
 		return stage;
 	}
 

@@ -20,7 +20,7 @@ public class ScriptTests
 	public void Drag_follows_the_pointer_on_the_z_0_plane_keeping_its_grab_offset()
 	{
 		Empty();
-		GameObject obj = Make("dragged", 1, 1);
+		GameObject obj = Make("dragged");
 		obj.transform.position = new Vector3(1, 1, 5);
 		Drag drag = obj.AddComponent<Drag>();
 		string events = "";
@@ -99,7 +99,7 @@ public class ScriptTests
 		scroll.transform.Rotate(new Vector3(0, 0, 90));
 		scroll.AddComponent<ScrollScript>();
 		tk2dSprite sprite = Make("fade").AddComponent<tk2dSprite>();
-		sprite.GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
+		sprite.color = new Color(1, 1, 1, 0);
 		sprite.gameObject.AddComponent<ImageFadeInOut>().img = sprite;
 		SlideEffect slide = Make("slide").AddComponent<SlideEffect>();
 		(slide.angle, slide.time, slide.axis) = (90, 1, "z");
