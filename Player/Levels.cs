@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// The host's builders of the ten levels: the objects that each level's scripts look up, with blank
-/// sprites, as ../shared/SCENES.md lists them. Buttons send their message to the level's script.
+/// sprites. Buttons send their message to the level's script.
 /// </summary>
 public static class Levels
 {
