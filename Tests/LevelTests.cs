@@ -179,6 +179,8 @@ public class LevelTests
 		Run("drag " + name + " -5 2.5");
 		Assert.Equal(place, At(name));
 		Assert.Equal(0, Get<tk2dSprite>(name).SortingOrder);
+		Transform item = GameObject.Find(name).transform;
+		for (int i = 0; i < item.childCount; i++) Assert.Equal(0, item.GetChild(i).GetComponent<tk2dBaseSprite>().SortingOrder);
 		Run("drag " + name + " " + (level == 7 ? "1.3 -1.2" : level == 8 ? "1.2 0.3" : "0 0.5"), "wait 0.1");
 		Assert.NotEqual(place, At(name));
 	}

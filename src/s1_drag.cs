@@ -14,12 +14,16 @@ public class s1_drag : MonoBehaviour
 
     public Vector3 pos;
     public int sort_ord;
+    public int[] child_ord;
 
     void Start()
     {
-        // The start position and order are recorded so OnMouseUp can put the item back unchanged.
+        // The start position and orders are recorded so OnMouseUp can put the item and its
+        // children back unchanged.
         pos = gameObject.transform.localPosition;
         sort_ord = gameObject.GetComponent<tk2dSprite>().SortingOrder;
+        child_ord = new int[gameObject.transform.childCount];
+        for (int i = 0; i < child_ord.Length; i++) child_ord[i] = gameObject.transform.GetChild(i).GetComponent<tk2dBaseSprite>().SortingOrder;
     }
 
     void OnMouseDown()
@@ -152,9 +156,9 @@ public class s1_drag : MonoBehaviour
         {
             iTween.Resume(gameObject);
 
-            // Only the parent's order is restored; children keep whatever order they were given on
-            // pickup.
+            // The children get back their orders from before pickup too.
             gameObject.GetComponent<tk2dSprite>().SortingOrder = sort_ord;
+            for (int i = 0; i < child_ord.Length; i++) gameObject.transform.GetChild(i).GetComponent<tk2dBaseSprite>().SortingOrder = child_ord[i];
             gameObject.transform.localPosition = pos;
 
             GameObject.Find("arrw").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, (byte)0);

@@ -14,12 +14,16 @@ public class s2_drag : MonoBehaviour
     private Vector3 offset;
     public Vector3 pos;
     public int sort_ord;
+    public int[] child_ord;
 
     void Start()
     {
-        // Kept so a release outside the target can put the item back exactly where it started.
+        // Kept so a release outside the target can put the item and its children back exactly as
+        // they started.
         pos = gameObject.transform.localPosition;
         sort_ord = gameObject.GetComponent<tk2dSprite>().SortingOrder;
+        child_ord = new int[gameObject.transform.childCount];
+        for (int i = 0; i < child_ord.Length; i++) child_ord[i] = gameObject.transform.GetChild(i).GetComponent<tk2dBaseSprite>().SortingOrder;
     }
 
     void OnMouseDown()
@@ -105,6 +109,7 @@ public class s2_drag : MonoBehaviour
         // Only reached when the plate was released outside the target.
         iTween.Resume(gameObject);
         gameObject.GetComponent<tk2dSprite>().SortingOrder = sort_ord;
+        for (int i = 0; i < child_ord.Length; i++) gameObject.transform.GetChild(i).GetComponent<tk2dBaseSprite>().SortingOrder = child_ord[i];
         gameObject.transform.localPosition = pos;
         GameObject.Find("arrw1").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
         }

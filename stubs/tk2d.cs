@@ -13,10 +13,15 @@ public class tk2dSpriteCollectionData
 	}
 }
 
-public class tk2dSprite : Component
+/// <summary>What the two kinds of sprite share.</summary>
+public class tk2dBaseSprite : Component
+{
+	public int SortingOrder;
+}
+
+public class tk2dSprite : tk2dBaseSprite
 {
 	public Color color = new Color(1, 1, 1, 1);
-	public int SortingOrder;
 	public int spriteId;
 	public readonly tk2dSpriteCollectionData Collection = new tk2dSpriteCollectionData();
 
@@ -31,10 +36,9 @@ public class tk2dSprite : Component
 	}
 }
 
-public class tk2dTiledSprite : Component
+public class tk2dTiledSprite : tk2dBaseSprite
 {
 	public Vector2 dimensions;
-	public int SortingOrder;
 }
 
 public class tk2dButton : Behaviour

@@ -46,6 +46,11 @@ namespace UnityEngine
 			set { localEulerAngles = value.eulerAngles; }
 		}
 
+		public int childCount
+		{
+			get { return children.Count; }
+		}
+
 		/// <summary>In the order the children were added.</summary>
 		public Transform GetChild(int index)
 		{
