@@ -6,7 +6,7 @@ public class ScaleBtnEffect : MonoBehaviour
 	void Start () 
 	{
 		// Pulses the button to 1.1 scale and back, half a second each way, forever.
-		iTween.ScaleTo(gameObject, iTween.Hash("x", (float)1.1, "y",(float) 1.1,
+		iTween.ScaleTo(gameObject, iTween.Hash("x", 1.1f, "y", 1.1f,
                                                     "time", 0.5f,"easetype", iTween.EaseType.easeOutElastic, "loopType", iTween.LoopType.pingPong));
 	}
 }

@@ -100,8 +100,7 @@ public class s1_drag : MonoBehaviour
                             Destroy(gameObject.GetComponent<s1_drag>());
 
                             iTween.Stop(gameObject);
-                            // The (byte)0 alpha becomes the float 0, which hides the arrow.
-                            GameObject.Find("arrw").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, (byte)0);
+                            GameObject.Find("arrw").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 
                             // The item snaps into the bowl at this local position once its center
                             // enters the zone.
@@ -161,7 +160,7 @@ public class s1_drag : MonoBehaviour
             for (int i = 0; i < child_ord.Length; i++) gameObject.transform.GetChild(i).GetComponent<tk2dBaseSprite>().SortingOrder = child_ord[i];
             gameObject.transform.localPosition = pos;
 
-            GameObject.Find("arrw").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, (byte)0);
+            GameObject.Find("arrw").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
         }
 
         if (ActionUpEvent != null) ActionUpEvent();
