@@ -14,11 +14,11 @@ public class CandyBoxScene : MonoBehaviour
 	/// <summary>
 	/// Names of candies not yet boxed; showBox offers a drag only on candies still in this list.
 	/// </summary>
-	private ArrayList arryList1 = new ArrayList();
+	private ArrayList unboxedCandies = new ArrayList();
 	/// <summary>
 	/// The candy last given to inside, which removeCandies takes off the list.
 	/// </summary>
-	private GameObject candyName;
+	private GameObject boxedCandy;
 	void Start()
     {
 		
@@ -29,7 +29,7 @@ public class CandyBoxScene : MonoBehaviour
 		
 		for(int i = 1; i<9; i++)
 		{
-			arryList1.Add ("candy"+i);
+			unboxedCandies.Add ("candy"+i);
 		}
 		
 		iTween.ScaleTo (GameObject.Find ("box"),iTween.Hash ("x",1,"y",1, "islocal",true,"time",1f,"easetype",iTween.EaseType.easeOutBounce, "oncomplete", "showCandies", "oncompletetarget", gameObject));
@@ -53,7 +53,7 @@ public class CandyBoxScene : MonoBehaviour
 		}
 		else
 		{
-			foreach(string value in arryList1)
+			foreach(string value in unboxedCandies)
 			{
 				// Each remaining candy gets a new s7_drag and its scale is reset before the pulse
 				// restarts.
@@ -70,11 +70,11 @@ public class CandyBoxScene : MonoBehaviour
 	/// </summary>
 	public void inside(GameObject candy)
 	{
-		candyName = candy;
+		boxedCandy = candy;
 		
-		iTween.RotateTo(candyName,iTween.Hash("z",1080, "islocal",true, "time",0.8f,"easetype", iTween.EaseType.easeOutBack));
+		iTween.RotateTo(boxedCandy,iTween.Hash("z",1080, "islocal",true, "time",0.8f,"easetype", iTween.EaseType.easeOutBack));
 		
-		iTween.MoveTo(candyName, iTween.Hash("x",Random.Range(-0.45f, 0.41f), "y", 0.26, "islocal", true,"time",0.8f, "easetype", iTween.EaseType.easeOutBounce,"oncomplete","showCandies2", "oncompletetarget", gameObject));
+		iTween.MoveTo(boxedCandy, iTween.Hash("x",Random.Range(-0.45f, 0.41f), "y", 0.26, "islocal", true,"time",0.8f, "easetype", iTween.EaseType.easeOutBounce,"oncomplete","showCandies2", "oncompletetarget", gameObject));
 	}
 	void showCandies2()
 	{
@@ -126,8 +126,7 @@ public class CandyBoxScene : MonoBehaviour
 	void removeCandies()
 	{
 		// The boxed candy is the one inside() was given, whatever order the candies go in.
-		string name1 = candyName.name;
-		arryList1.Remove (name1);
+		unboxedCandies.Remove (boxedCandy.name);
 		showBox();
 	}
 	void shownext()

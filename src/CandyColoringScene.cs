@@ -10,20 +10,20 @@ public class CandyColoringScene : MonoBehaviour
 {
 	
 	private int candyColoring;
-	private float counter;
+	private float moveCandies;
 	private int candyCount;
 	private int btnPress;
 	/// <summary>
 	/// Names of the candy buttons still available; a name is removed once its colour has been used,
 	/// so it is never offered again.
 	/// </summary>
-	private ArrayList arryList1 = new ArrayList();
+	private ArrayList unusedBtns = new ArrayList();
 	
 	void Start()
     {
 		
 		candyColoring = 0;
-		counter = 0;
+		moveCandies = 0;
 		candyCount = 0;
 		btnPress = 0;
 		// Resetting every colour slot to zero makes each scene visit start with no colour chosen.
@@ -40,7 +40,7 @@ public class CandyColoringScene : MonoBehaviour
 		for(int i = 1; i < 9; i++)
 		{
 			GameObject.Find ("candybtn"+i).GetComponent<tk2dButton>().enabled = false;
-			arryList1.Add ("candybtn"+i);
+			unusedBtns.Add ("candybtn"+i);
 		}
 		// Each button pops in 0.2 s after the one before; only the last (delay 1.5 s) carries the
 		// oncomplete, so the row moves in after every button has appeared.
@@ -74,7 +74,7 @@ public class CandyColoringScene : MonoBehaviour
 		}
 		else
 		{
-			foreach(string value in arryList1)
+			foreach(string value in unusedBtns)
 			{
 				GameObject.Find (value).AddComponent<ScaleBtnEffect>();
 				GameObject.Find (value).GetComponent<tk2dButton>().enabled = true;
@@ -183,11 +183,11 @@ public class CandyColoringScene : MonoBehaviour
 			GameObject.Find ("dcandy"+candyColoring).GetComponent<tk2dSprite>().color = new Color(1,1,1,GameObject.Find ("dcandy"+candyColoring).GetComponent<tk2dSprite>().color.a+0.05f);
 			yield return new WaitForSeconds(0.1f);
 		}
-		counter = 1;
+		moveCandies = 1;
 		GameObject.Find ("color"+btnPress).GetComponent<ParticleSystem>().Stop();
 		// The row moves one unit right of its current x after a 1.3 s delay; removeBtn runs only
 		// after this tween ends.
-		iTween.MoveTo (GameObject.Find ("candies"),iTween.Hash ("x",GameObject.Find ("candies").transform.localPosition.x+counter,"y",0.58, "islocal",true,"delay", 1.3f,"time",1f,"easetype",iTween.EaseType.linear, "oncomplete", "removeBtn", "oncompletetarget", this.gameObject));
+		iTween.MoveTo (GameObject.Find ("candies"),iTween.Hash ("x",GameObject.Find ("candies").transform.localPosition.x+moveCandies,"y",0.58, "islocal",true,"delay", 1.3f,"time",1f,"easetype",iTween.EaseType.linear, "oncomplete", "removeBtn", "oncompletetarget", this.gameObject));
 		
 		GameObject.Find ("task").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("task").GetComponent<AudioSource>().Play();
@@ -196,9 +196,9 @@ public class CandyColoringScene : MonoBehaviour
 	{
 		// btnPress holds the last pressed number, so the list entry removed matches the colour
 		// just used.
-		string name1 = "candybtn"+btnPress;
-		arryList1.Remove(name1);
-		GameObject.Find (name1).GetComponent<tk2dButton>().enabled = false;
+		string btnName = "candybtn"+btnPress;
+		unusedBtns.Remove(btnName);
+		GameObject.Find (btnName).GetComponent<tk2dButton>().enabled = false;
 		selColor();
 	}
 	void shwnext()
