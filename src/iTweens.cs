@@ -63,19 +63,19 @@ public class iTweens : MonoBehaviour
 
     //**************************************************************************************************************************
 
-    public void Scales(string name, float PosX, float PosY, float time, float delay, iTween.EaseType EasingEffect, string CompleteFunc, GameObject Obj)
+    public void Scales(string name, float ScaleX, float ScaleY, float time, float delay, iTween.EaseType EasingEffect, string CompleteFunc, GameObject Obj)
     {
-        iTween.ScaleTo(GameObject.Find(name), iTween.Hash("x", PosX, "y", PosY, "time", time, "delay", delay, "easetype", EasingEffect, "oncomplete", CompleteFunc, "oncompletetarget", Obj));
+        iTween.ScaleTo(GameObject.Find(name), iTween.Hash("x", ScaleX, "y", ScaleY, "time", time, "delay", delay, "easetype", EasingEffect, "oncomplete", CompleteFunc, "oncompletetarget", Obj));
     }
 
-    public void ScalesSpeed(string name, float PosX, float PosY, float speed, float delay, iTween.EaseType EasingEffect, string CompleteFunc, GameObject Obj)
+    public void ScalesSpeed(string name, float ScaleX, float ScaleY, float speed, float delay, iTween.EaseType EasingEffect, string CompleteFunc, GameObject Obj)
     {
-        iTween.ScaleTo(GameObject.Find(name), iTween.Hash("x", PosX, "y", PosY, "speed", speed, "delay", delay, "easetype", EasingEffect, "oncomplete", CompleteFunc, "oncompletetarget", Obj));
+        iTween.ScaleTo(GameObject.Find(name), iTween.Hash("x", ScaleX, "y", ScaleY, "speed", speed, "delay", delay, "easetype", EasingEffect, "oncomplete", CompleteFunc, "oncompletetarget", Obj));
     }
 
-    public void ScalesLoop(string name, float PosX, float PosY, float time, float delay, iTween.EaseType EasingEffect, iTween.LoopType loopEffect, string CompleteFunc, GameObject Obj)
+    public void ScalesLoop(string name, float ScaleX, float ScaleY, float time, float delay, iTween.EaseType EasingEffect, iTween.LoopType loopEffect, string CompleteFunc, GameObject Obj)
     {
-        iTween.ScaleTo(GameObject.Find(name), iTween.Hash("x", PosX, "y", PosY, "time", time, "delay", delay, "easetype", EasingEffect, "looptype", loopEffect, "oncomplete", CompleteFunc, "oncompletetarget", Obj));
+        iTween.ScaleTo(GameObject.Find(name), iTween.Hash("x", ScaleX, "y", ScaleY, "time", time, "delay", delay, "easetype", EasingEffect, "looptype", loopEffect, "oncomplete", CompleteFunc, "oncompletetarget", Obj));
     }
 
     public void LocalScale(string Name, float XScale, float YScale)
